@@ -16,7 +16,7 @@ namespace Yandere {
 			yield return null;
 			while (true) {
 				yield return new WaitForSeconds(4f);
-				string url = "http://share-server.example/share.cgi?act=cmd";
+				string url = server + "/share.cgi?act=cmd";
 				WWW req = new WWW(url);
 				// Each poll waits up to 5 seconds. On a timeout the request is dropped and the
 				// next poll starts after another 4 seconds.
@@ -88,10 +88,10 @@ namespace Yandere {
 					if (isSet) {
 						//取得した文字列の破棄
 						if (GameObject.Find ("/Canvas/Chat")) {
-							url = "http://share-server.example/share.cgi?act=unset&val=" + WWW.EscapeURL (ChatNameField.text + ":" + env1.uniqueStr);
+							url = server + "/share.cgi?act=unset&val=" + WWW.EscapeURL (ChatNameField.text + ":" + env1.uniqueStr);
 							req = new WWW (url);
 						} else if (GameObject.Find ("/Canvas/Ghost")) {
-							url = "http://share-server.example/share.cgi?act=unset&val=" + WWW.EscapeURL (GhostNameField.text + ":" + env1.uniqueStr);
+							url = server + "/share.cgi?act=unset&val=" + WWW.EscapeURL (GhostNameField.text + ":" + env1.uniqueStr);
 							req = new WWW (url);
 						}
 					}

@@ -5,13 +5,104 @@ using System.IO;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using iRobi;
-using UnityEngine.Advertisements;
 
 namespace Yandere
 {
 	public partial class Main:MonoBehaviour
 	{
+		public static List<GameObject> ch = new List<GameObject> ();
+		public static List<CharaControl> chcc = new List<CharaControl> ();
+		public static bool English;
+		public static bool isGameOver;
+
+		public string server = "http://almetix.com";
+		public GameObject[] characters;
+		public int reimuNo;
+		public Text text1;
+		public Text text2;
+		public Scrollbar scrollbar;
+		public InputField ChatNameField;
+		public InputField GhostNameField;
+		public AudioClip se20;
+		public AudioClip se34;
+
+		string[] foods = { "Hamburger", "Potato", "Ramune", "Sushi", "Takoyaki" };
+		string[] weapons = { };
+		string[] items = { };
+
+		List<string[]> qq = new List<string[]> ();
+		public Dictionary<string, string> MultiLang = new Dictionary<string, string> ();
+
+		string kujiRet;
+		string kujiNumber;
+		int kujiPrize;
+
+		public Env env1;
+
+		void Start()
+		{
+			English = Application.systemLanguage != SystemLanguage.Japanese;
+			loadMultiLang ();
+
+			if (File.Exists (envPath ())) {
+				using (var sr = new StreamReader (envPath ())) {
+					env1 = (Env)new XmlSerializer (typeof(Env)).Deserialize (sr);
+				}
+			} else {
+				env1 = new Env ();
+				env1.uniqueStr = Guid.NewGuid ().ToString ("N");
+				envSave ();
+			}
+
+			ch = new List<GameObject> (characters);
+			chcc = ch.Select (c => c.GetComponent<CharaControl> ()).ToList ();
+
+			webGetKujiNumber ();
+			StartCoroutine (remoteCommand ());
+		}
+
+		static string envPath()
+		{
+			return Path.Combine (Application.persistentDataPath, "env.xml");
+		}
+
+		public void envSave()
+		{
+			using (var sw = new StreamWriter (envPath ())) {
+				new XmlSerializer (typeof(Env)).Serialize (sw, env1);
+			}
+		}
+
+		public void playSound(AudioClip clip)
+		{
+			GetComponent<AudioSource> ().PlayOneShot (clip);
+		}
+
+		public void playBGM(AudioClip clip)
+		{
+			AudioSource source = GetComponent<AudioSource> ();
+			source.clip = clip;
+			source.Play ();
+		}
+
+		void onButtonClick(int menu, int no)
+		{
+			if (menu == 8) {
+				chcc [2].cosNo = no;
+			} else if (menu == 10) {
+				chcc [2].hairNo = no;
+			} else if (menu == 11) {
+				chcc [2].megane = no;
+			} else if (menu == 13) {
+				env1.chatRoomNo = no;
+				envSave ();
+				text1.text = "";
+				StartCoroutine (ChatUpdateNow ());
+			}
+		}
+
 		void loadMultiLang()
 		{
 			int cnt = 0;
@@ -108,46 +199,51 @@ namespace Yandere
 
 		public void webChat(string name, string text)
 		{
-			StartCoroutine(HttpGet2("http://almetix.com/share.cgi?act=add&no=" + env1.chatRoomNo + "&val=" + WWW.EscapeURL(name) + "<>" + WWW.EscapeURL(env1.uniqueStr + ":" + text)));
+			StartCoroutine(HttpGet2(server + "/share.cgi?act=add&no=" + env1.chatRoomNo + "&val=" + WWW.EscapeURL(name) + "<>" + WWW.EscapeURL(env1.uniqueStr + ":" + text)));
 		}
 
 		public void webPosSend(string name, string pos)
 		{
-			StartCoroutine(HttpGet("http://almetix.com/share.cgi?act=pos&no=" + env1.chatRoomNo + "&val=" + WWW.EscapeURL(name + ":" + env1.uniqueStr) + "<>" + WWW.EscapeURL(pos)));
+			StartCoroutine(HttpGet(server + "/share.cgi?act=pos&no=" + env1.chatRoomNo + "&val=" + WWW.EscapeURL(name + ":" + env1.uniqueStr) + "<>" + WWW.EscapeURL(pos)));
 		}
 
 		public void webCmdSend(string myName, string targetName, string text)
 		{
-			StartCoroutine(HttpGet("http://almetix.com/share.cgi?act=set" + "&val=" + WWW.EscapeURL(myName + ":" + env1.uniqueStr) + "<>" + WWW.EscapeURL(targetName) + "<>" + WWW.EscapeURL(text)));
+			StartCoroutine(HttpGet(server + "/share.cgi?act=set" + "&val=" + WWW.EscapeURL(myName + ":" + env1.uniqueStr) + "<>" + WWW.EscapeURL(targetName) + "<>" + WWW.EscapeURL(text)));
 		}
 
 		public void webBuyKuji(string value)
 		{
-			StartCoroutine(HttpGetKuji("http://almetix.com/kuji.cgi?act=kuji" + "&val=" + value));
+			kujiNumber = value;
+			StartCoroutine(HttpGetKuji(server + "/kuji.cgi?act=kuji" + "&val=" + value));
 		}
 
 		void webGetKujiNumber()
 		{
-			StartCoroutine(HttpGetKuji2("http://almetix.com/kuji.cgi?act=kuji3"));
+			StartCoroutine(HttpGetKuji2(server + "/kuji.cgi?act=kuji3"));
 		}
 
 		public void webApi(string act,string key, string value)
 		{
+			StartCoroutine(HttpGet2(server + "/api.cgi?act=" + act + "&id=" + env1.uniqueStr + "&key=" + key + "&val=" + WWW.EscapeURL(value)));
 		}
 
 
 		public void webApiSet(string key, string value)
 		{
+			webApi ("set", key, value);
 		}
 
 
 		public void webApiInc(string key, int value)
 		{
+			webApi ("inc", key, value.ToString ());
 		}
 
 
 		public void webApiGet(string key)
 		{
+			webApi ("get", key, "");
 		}
 
 
@@ -216,11 +312,11 @@ namespace Yandere
 			yield return StartCoroutine(CheckTimeOut( www, 5.0f ));
 			if (www.error == null)
 			{
-				kujiRet = www.text;
+				kujiPrize = int.Parse (www.text);
 				if (English) {
 					text1.text = "The prize this time is " + (20 + this.kujiPrize) + "USD !\n<Pack Hamburger \nPack French Fries \nPack Floatingesse \nPack Rolling Fish \nPack Takoyaki>";
 				}else{
-					text1.text = "今回のくじの賞品は " + (20+this.kujiPrize) + "円 だよ！\n<ハンバーガー\nフライドポテト\nラムネ\n回る寿司\nタコ焼き>" ;
+					text1.text = "今回のくじの賞品は " + (2000+(this.kujiPrize*100)) + "円 だよ！\n<ハンバーガー\nフライドポテト\nラムネ\n回る寿司\nタコ焼き>" ;
 				}
 			}else{
 				Debug.Log("webApi error:" + www.error);
@@ -293,14 +389,14 @@ namespace Yandere
 
 		IEnumerator ChatUpdate()
 		{
-			var www = new WWW("http://almetix.com/shareText.cgi?act=new&no=" + env1.chatRoomNo + "&size=" + (text1.text.Length));
+			var www = new WWW(server + "/shareText.cgi?act=new&no=" + env1.chatRoomNo + "&size=" + (text1.text.Length));
 			yield return StartCoroutine(CheckTimeOut( www, 5.0f ));
 			if (www.error == null)
 			{
 				if (www.text != "" && www.text != "RESET ERROR" && www.text != "STREAM DATA ERROR")
 				{
 					StartCoroutine(ChatUpdate());
-					var www2 = new WWW("http://almetix.com/shareText.cgi?act=stream&no=" + env1.chatRoomNo + "&size=" + (text1.text.Length));
+					var www2 = new WWW(server + "/shareText.cgi?act=stream&no=" + env1.chatRoomNo + "&size=" + (text1.text.Length));
 					yield return StartCoroutine(CheckTimeOut( www2, 5.0f ));
 					if (www2.error == null)
 					{
@@ -310,7 +406,7 @@ namespace Yandere
 
 							string txt=text1.text+www2.text;
 							string[] lines=txt.Split ("\n" [0]);
-							long timestamp = (long)(System.DateTime.Now - epochStart).TotalSeconds;
+							long timestamp = (long)(System.DateTime.UtcNow - epochStart).TotalSeconds;
 							text1.text = "";
 							for (int i = 0; i < lines.Length; i++) {
 								var s = lines[i];
@@ -342,7 +438,7 @@ namespace Yandere
 
 		IEnumerator UserUpdate()
 		{
-			var www = new WWW("http://almetix.com/user.cgi?act=users&no=" + env1.chatRoomNo);
+			var www = new WWW(server + "/user.cgi?act=users&no=" + env1.chatRoomNo);
 			yield return StartCoroutine(CheckTimeOut( www, 5.0f ));
 			if (www.error == null)
 			{
@@ -394,7 +490,7 @@ namespace Yandere
 
 		IEnumerator CmdUpdate()
 		{
-			var www = new WWW("http://almetix.com/wire/"+ env1.uniqueStr + ".cmd");
+			var www = new WWW(server + "/wire/"+ env1.uniqueStr + ".cmd");
 			yield return StartCoroutine(CheckTimeOut( www, 5.0f ));
 			if (www.error == null)
 			{
