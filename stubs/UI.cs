@@ -10,7 +10,7 @@ namespace UnityEngine.UI
 			get { return shown; }
 			set {
 				if (value != shown && value != "") {
-					Debug.Log (name + ": " + (value.StartsWith (shown) ? value.Substring (shown.Length) : value));
+					Debug.Log (name + ": " + (value.StartsWith (shown, System.StringComparison.Ordinal) ? value.Substring (shown.Length) : value));
 				}
 				shown = value;
 			}

@@ -15,8 +15,11 @@ namespace Yandere {
 		public static void Request(List<CharaControl> chcc, string line)
 		{
 			string[] parts = line.Split (new[] { ':' }, 2) [1].Split ("<>");
-			string[] msg = parts [parts.Length - 1].Split (new[] { ':' }, 2);
-			if (parts.Length < 2 || msg.Length < 2) {
+			if (parts.Length < 2) {
+				return;
+			}
+			string[] msg = parts [1].Split (new[] { ':' }, 2);
+			if (msg.Length < 2) {
 				return;
 			}
 			CharaControl chara = msg [0] == main ().env1.uniqueStr ? chcc [2] : find (chcc, parts [0] + ":" + msg [0]);
