@@ -9,22 +9,22 @@ public class SceneTests
 	{
 		var main = Game.Load();
 		var seats = main.GetComponent<Main2>();
-		var kinds = new[] { (seats.libChairs, seats.libChairsOwn, 1f), (seats.mensToilets, seats.mensToiletsOwn, 2f), (seats.CouncilChairs, seats.CouncilChairsOwn, 1f), (seats.SeaChairs, seats.SeaChairsOwn, 1.5f) };
+		var kinds = new (GameObject[] chairs, int[] own, float radius)[] { (seats.libChairs, seats.libChairsOwn, 1f), (seats.mensToilets, seats.mensToiletsOwn, 2f), (seats.CouncilChairs, seats.CouncilChairsOwn, 1f), (seats.SeaChairs, seats.SeaChairsOwn, 1.5f) };
 		void Sit(float offset)
 		{
 			for (int k = 0; k < kinds.Length; k++)
-				Main.ch[k].transform.position = kinds[k].Item1[1].transform.position + new Vector3(kinds[k].Item3 + offset, 0, 0);
+				Main.ch[k].transform.position = kinds[k].chairs[1].transform.position + new Vector3(kinds[k].radius + offset, 0, 0);
 			Game.Run(1.5f);
 		}
 
 		for (int k = 0; k < kinds.Length; k++)
-			kinds[k].Item2[1] = k;
+			kinds[k].own[1] = k;
 		Sit(-0.1f);
 		for (int k = 0; k < kinds.Length; k++)
-			Assert.Equal(k, kinds[k].Item2[1]);
+			Assert.Equal(k, kinds[k].own[1]);
 		Sit(0.1f);
 		foreach (var kind in kinds)
-			Assert.Equal(-1, kind.Item2[1]);
+			Assert.Equal(-1, kind.own[1]);
 	}
 
 	[Fact]
