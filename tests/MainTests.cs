@@ -81,18 +81,18 @@ public class MainTests
 		Assert.True(Game.RunUntil(() => main.text1.text.StartsWith("The prize this time is 20USD")));
 
 		main.webBuyKuji((n - 1).ToString());
-		Assert.True(Game.RunUntil(() => Game.Talk(keeper) == "这个答案\n优于\n" + (n - 1)));
+		Assert.True(Game.RunUntil(() => Game.Talk(keeper) == "The answer is\nhigher than\n" + (n - 1)));
 		main.webBuyKuji((n + 1).ToString());
-		Assert.True(Game.RunUntil(() => Game.Talk(keeper) == "这个答案 \n 不如 \n" + (n + 1)));
+		Assert.True(Game.RunUntil(() => Game.Talk(keeper) == "The answer is\nlower than\n" + (n + 1)));
 		main.webBuyKuji("abc");
-		Assert.True(Game.RunUntil(() => Game.Talk(keeper) == "失败了"));
+		Assert.True(Game.RunUntil(() => Game.Talk(keeper) == "Failed"));
 		Assert.Equal(-1000, player.money);
 		Assert.Null(keeper.anim.lastTrigger);
 
 		Game.Click(main, "webGetKujiNumber");
 		Assert.True(Game.RunUntil(() => main.text1.text.StartsWith("The prize this time is 22USD")));
 		main.webBuyKuji(n.ToString());
-		Assert.True(Game.RunUntil(() => Game.Talk(keeper).StartsWith("正确!")));
+		Assert.True(Game.RunUntil(() => Game.Talk(keeper).StartsWith("Correct!")));
 		Assert.Equal(-1000 + 2000 + 200, player.money);
 		Assert.Equal("Joy", keeper.anim.lastTrigger);
 

@@ -27,7 +27,7 @@ public class OnlineTests
 		Assert.Equal("Hamburger", player.holdItem.name);
 		Assert.Equal(0, player.isItemHave);
 		Assert.Equal(player.rightHand.position, player.holdItem.transform.position);
-		Assert.Equal("friend:" + main.env1.uniqueStr + " 把 Hamburger 给了你\n", main.text2.text);
+		Assert.Equal("friend:" + main.env1.uniqueStr + " gave you Hamburger\n", main.text2.text);
 	}
 
 	[Fact]

@@ -66,12 +66,12 @@ namespace Yandere {
 											//メッセージ
 											if (parts [0] == string.Empty) {
 												if (English) {
-													chcc [2].showMessage ("无名把 " + cmds [1] + " 给了你");
+													chcc [2].showMessage ("Anonymous gave you " + cmds [1]);
 												} else {
 													chcc [2].showMessage ("名無しより" + cmds [1] + "を受け取った");
 												}
 											} else if (English) {
-												chcc [2].showMessage (parts [0] + " 把 " + cmds [1] + " 给了你");
+												chcc [2].showMessage (parts [0] + " gave you " + cmds [1]);
 											} else {
 												chcc [2].showMessage (parts [0] + "より" + cmds [1] + "を受け取った");
 											}

@@ -252,22 +252,22 @@ namespace Yandere
 			Debug.Log (url);
 			WWW www = new WWW(url);
 			yield return StartCoroutine(CheckTimeOut( www, 5.0f ));
-			if (www.error == null)
+			if (www.isDone && www.error == null)
 			{
 				kujiRet = www.text;
 				if(English){
 					if (kujiRet == "upper") {
-						kujiRet = "这个答案\n优于\n" +this.kujiNumber;
+						kujiRet = "The answer is\nhigher than\n" +this.kujiNumber;
 						chcc[2].money = chcc [2].money - 500;
 					} else if (kujiRet == "lower") {
-						kujiRet = "这个答案 \n 不如 \n" + this.kujiNumber;
+						kujiRet = "The answer is\nlower than\n" + this.kujiNumber;
 						chcc[2].money = chcc [2].money - 500;
 					} else if (kujiRet == "好\0\0\0") {
-						kujiRet = "正确!\n奖励是 $" + (20+this.kujiPrize);
+						kujiRet = "Correct!\nThe prize is $" + (20+this.kujiPrize);
 						chcc[2].money = chcc [2].money+2000+(this.kujiPrize*100);
 						chcc[this.reimuNo].anim.SetTrigger ("Joy");
 					} else {
-						kujiRet = "失败了" ;
+						kujiRet = "Failed" ;
 					}
 
 				}else{
@@ -310,7 +310,7 @@ namespace Yandere
 			Debug.Log (url);
 			WWW www = new WWW(url);
 			yield return StartCoroutine(CheckTimeOut( www, 5.0f ));
-			if (www.error == null)
+			if (www.isDone && www.error == null)
 			{
 				kujiPrize = int.Parse (www.text);
 				if (English) {
@@ -327,7 +327,7 @@ namespace Yandere
 		{
 			var www = new WWW(url);
 			yield return StartCoroutine(CheckTimeOut( www, 5.0f ));
-			if (www.error == null)
+			if (www.isDone && www.error == null)
 			{
 				Debug.Log(url + ":success");
 			}
@@ -342,7 +342,7 @@ namespace Yandere
 			Debug.Log (url);
 			WWW www = new WWW(url);
 			yield return StartCoroutine(CheckTimeOut( www, 5.0f ));
-			if (www.error == null)
+			if (www.isDone && www.error == null)
 			{
 				Debug.Log("webApi success:" + www.text);
 			}else{
@@ -391,14 +391,14 @@ namespace Yandere
 		{
 			var www = new WWW(server + "/shareText.cgi?act=new&no=" + env1.chatRoomNo + "&size=" + (text1.text.Length));
 			yield return StartCoroutine(CheckTimeOut( www, 5.0f ));
-			if (www.error == null)
+			if (www.isDone && www.error == null)
 			{
 				if (www.text != "" && www.text != "RESET ERROR" && www.text != "STREAM DATA ERROR")
 				{
 					StartCoroutine(ChatUpdate());
 					var www2 = new WWW(server + "/shareText.cgi?act=stream&no=" + env1.chatRoomNo + "&size=" + (text1.text.Length));
 					yield return StartCoroutine(CheckTimeOut( www2, 5.0f ));
-					if (www2.error == null)
+					if (www2.isDone && www2.error == null)
 					{
 						if (www2.text != "" && www2.text != "RESET ERROR" && www2.text != "STREAM DATA ERROR")
 						{
@@ -415,7 +415,12 @@ namespace Yandere
 									continue;
 								}
 								var vals = s.Split(new[] { ':' }, 2);
-								var diff=timestamp-Convert.ToInt64(vals[0]);
+								long time;
+								if (!long.TryParse(vals[0], out time))
+								{
+									continue;
+								}
+								var diff=timestamp-time;
 
 
 								if ( diff<= 6) {
@@ -440,7 +445,7 @@ namespace Yandere
 		{
 			var www = new WWW(server + "/user.cgi?act=users&no=" + env1.chatRoomNo);
 			yield return StartCoroutine(CheckTimeOut( www, 5.0f ));
-			if (www.error == null)
+			if (www.isDone && www.error == null)
 			{
 				if (www.text != "" && www.text != "stream failure")
 				{
@@ -492,7 +497,7 @@ namespace Yandere
 		{
 			var www = new WWW(server + "/wire/"+ env1.uniqueStr + ".cmd");
 			yield return StartCoroutine(CheckTimeOut( www, 5.0f ));
-			if (www.error == null)
+			if (www.isDone && www.error == null)
 			{
 
 				if (www.text != "stream failure")
