@@ -32,7 +32,7 @@ namespace Yandere
 		string[] weapons = { };
 		string[] items = { };
 
-		List<string[]> qq = new List<string[]> ();
+		List<string[]> multiLangRows = new List<string[]> ();
 		public Dictionary<string, string> MultiLang = new Dictionary<string, string> ();
 
 		string kujiRet;
@@ -107,19 +107,17 @@ namespace Yandere
 		{
 			int cnt = 0;
 
-			cnt = 0;
+			var textAsset = Resources.Load ("MultiLang") as TextAsset;
 
-			var binary = Resources.Load ("MultiLang") as TextAsset;
-
-			StringReader sr = new StringReader(binary.text);
+			StringReader sr = new StringReader(textAsset.text);
 			while (sr.Peek() > -1)
 			{
 				string multitxt = sr.ReadLine();
-				qq.Add (multitxt.Split (',')) ;
-				qq[cnt][0]=qq[cnt][0].ToString().Replace("\\n","\n");
-				qq[cnt][1]=qq[cnt][1].ToString().Replace("\\n","\n");
+				multiLangRows.Add (multitxt.Split (',')) ;
+				multiLangRows[cnt][0]=multiLangRows[cnt][0].Replace("\\n","\n");
+				multiLangRows[cnt][1]=multiLangRows[cnt][1].Replace("\\n","\n");
 
-				MultiLang[qq[cnt][0].ToString()]=qq[cnt][1].ToString();
+				MultiLang[multiLangRows[cnt][0]]=multiLangRows[cnt][1];
 				cnt++;
 			}
 
