@@ -218,7 +218,7 @@ namespace Yandere
 
 		void webGetKujiNumber()
 		{
-			StartCoroutine(HttpGetKuji2(server + "/kuji.cgi?act=kuji3"));
+			StartCoroutine(HttpGetKujiPrize(server + "/kuji.cgi?act=kuji3"));
 		}
 
 		public void webApi(string act,string key, string value)
@@ -303,7 +303,7 @@ namespace Yandere
 		}
 
 
-		private IEnumerator HttpGetKuji2(string url)
+		private IEnumerator HttpGetKujiPrize(string url)
 		{
 			Debug.Log (url);
 			WWW www = new WWW(url);
