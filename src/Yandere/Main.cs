@@ -447,8 +447,7 @@ namespace Yandere
 			{
 				if (www.text != "" && www.text != "stream failure")
 				{
-					string txt = www.text;
-					string[] lines=txt.Split ("\n" [0]);
+					string[] lines=www.text.Split ("\n" [0]);
 					for (int i = 0; i < lines.Length; i++) {
 
 						var s = lines[i];
